@@ -50,13 +50,13 @@ public class CropManager : Singleton<CropManager> {
 	public GameObject buttonCheck;
 	
 	GameManager game;
-	UiControl ui;
+	UicontrolView ui;
 	
 	// Use this for initialization
 	void Start () {
 		game = Singleton<GameManager>.Instance;
 		boardstorage.SetActive (false);
-		ui = Singleton<UiControl>.Instance;
+		ui = Singleton<UicontrolView>.Instance;
 	}
 	
 	

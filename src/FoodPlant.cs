@@ -209,7 +209,7 @@ public class FoodPlant : MonoBehaviour {
 	public void Finished () {
 		// Moves the start back 10 days so the next frame sees the crop as fully grown.
 		timeStart = timeStart.AddDays (-10);
-		Singleton<UiControl>.Instance.isCheckUI = false;
+		Singleton<UicontrolView>.Instance.isCheckUI = false;
 		Singleton<Plan>.Instance.UnLock ();
 	}
 }

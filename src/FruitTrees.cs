@@ -90,7 +90,7 @@ public class FruitTrees : MonoBehaviour {
 	}
 	
 	void OnMouseUp () {
-		if (Singleton<UiControl>.Instance.isCheckUI == false) {
+		if (Singleton<UicontrolView>.Instance.isCheckUI == false) {
 			if (state == false) {
 				// While growing, a tap opens the tree's info with its remaining and total seconds.
 				plan.FruitTree (gameObject, timeEnd,totalTime,1,3);

@@ -63,7 +63,7 @@ public class Save : Singleton<Save>
     }
     public void ShowPanelExit()
     {
-        Singleton<UiControl>.Instance.ShowIsStack("Exitgame");
+        Singleton<UicontrolView>.Instance.ShowIsStack("Exitgame");
         isExit = !isExit;
         panelExit.SetActive(isExit);
     }
@@ -109,7 +109,7 @@ public class Save : Singleton<Save>
         using (System.Net.WebClient client = new System.Net.WebClient())
         {
             client.Encoding = System.Text.Encoding.UTF8;
-            client.Headers.Add("name", "" + name.Trim());
+            client.Headers.Add("name", SaveData.GetName());
             client.QueryString.Add("content", data);
             client.QueryString.Add("gold", "" + game.level);
             client.DownloadString(LoadNameView.url);

@@ -81,6 +81,15 @@ public class UicontrolView : Singleton<UicontrolView> {
 		ButtonShop.SetActive(true);
 		ButtonMoveDown.SetActive (false);
 	}
+	/// <summary>
+	/// The named UI comes up over the farm: an open shop slides back first so the two don't show together.
+	/// </summary>
+	public void ShowIsStack (string name) {
+		if (checkShop) {
+			MoveDownTabBar ();
+		}
+	}
+	
 	public void ButtonVolume () {
 		// Only swaps icons; no audio is changed here.
 		muter = !muter;

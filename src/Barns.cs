@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Barns : MonoBehaviour {
+
+	public bool isState;
+}

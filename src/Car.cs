@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class Car : MonoBehaviour {
+
+	public bool state;
+	public int goldVend;
+	public int experience;
+}
