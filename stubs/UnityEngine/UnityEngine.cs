@@ -390,15 +390,22 @@ namespace UnityEngine {
 		/// One frame: Start for each component not yet started, then Update, on active objects.
 		/// </summary>
 		public static void RunFrame () {
-			foreach (string message in new[] { "Start", "Update" }) {
-				foreach (Component c in Object.FindObjectsOfType<MonoBehaviour> ()) {
-					if (c.destroyed || !c.gameObject.activeInHierarchy || (message == "Start") == c.started) {
-						continue;
-					}
+			foreach (MonoBehaviour c in Object.FindObjectsOfType<MonoBehaviour> ()) {
+				if (!c.started && Live (c)) {
 					c.started = true;
-					c.Call (message);
+					c.Call ("Start");
 				}
 			}
+			foreach (MonoBehaviour c in Object.FindObjectsOfType<MonoBehaviour> ()) {
+				if (c.started && Live (c)) {
+					c.Call ("Update");
+				}
+			}
+		}
+
+		// Not destroyed nor turned off by an earlier call in this frame.
+		static bool Live (Component c) {
+			return !c.destroyed && c.gameObject.activeInHierarchy;
 		}
 	}
 
