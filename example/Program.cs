@@ -1,5 +1,5 @@
 // The start: loads the farm scene as the engine would, then reads commands from standard input, one a
-// line, each followed by one frame: tap PATH, click PATH, send PATH METHOD [NUMBER], key KEYNAME,
+// line, each followed by one frame: tap PATH, click PATH, send PATH METHOD [NUMBER], key KEYNAME [N],
 // frame [N], show.
 using System;
 using System.IO;
@@ -53,6 +53,7 @@ public static class Program {
 				KeyCode key;
 				if (word.Length > 1 && Enum.TryParse (word[1], out key)) {
 					Input.keys.Add (key);
+					frames = word.Length > 2 ? int.Parse (word[2]) : 1;
 				} else {
 					output.WriteLine ("unknown key: " + line);
 				}
@@ -75,6 +76,7 @@ public static class Program {
 			Application.RunFrame ();
 		}
 		Input.keys.Clear ();
+		Input.held.Clear ();
 		Input.mouseButtonDown = false;
 	}
 

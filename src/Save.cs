@@ -53,7 +53,7 @@ public class Save : Singleton<Save>
         if (Input.GetKey(KeyCode.Home))
         {
         }
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             ShowPanelExit();
         }
@@ -112,7 +112,11 @@ public class Save : Singleton<Save>
             client.Headers.Add("name", SaveData.GetName());
             client.QueryString.Add("content", data);
             client.QueryString.Add("gold", "" + game.level);
-            client.DownloadString(LoadNameView.url);
+            client.DownloadStringAsync(new System.Uri(LoadNameView.url));
+            while (client.IsBusy)
+            {
+                yield return null;
+            }
         }
 
         Debug.LogError(" het LoadNameView saveGame");

@@ -13,6 +13,10 @@ public class SaveJobs : FarmTest {
 		Assert.Null (Find ("UI/PanelExit"));
 		Run ("key Escape", "click UI/PanelExit/No");
 		Assert.Null (Find ("UI/PanelExit"));
+		// Held over frames, the key shows the panel once.
+		Run ("key Escape 2");
+		Assert.NotNull (Find ("UI/PanelExit"));
+		Run ("click UI/PanelExit/No");
 
 		Game.gold = 123;
 		Singleton<BuyItemManager>.Instance.arrayNumberShopAnimal[2] = 4;

@@ -300,11 +300,17 @@ namespace UnityEngine {
 	public static class Input {
 		// Set by the host for the frame it runs.
 		public static HashSet<KeyCode> keys = new HashSet<KeyCode> ();
+		// Those already held in the frame before.
+		public static HashSet<KeyCode> held = new HashSet<KeyCode> ();
 		public static bool mouseButtonDown;
 		public static Vector3 mousePosition;
 
 		public static bool GetKey (KeyCode key) {
 			return keys.Contains (key);
+		}
+
+		public static bool GetKeyDown (KeyCode key) {
+			return keys.Contains (key) && !held.Contains (key);
 		}
 
 		public static bool GetMouseButtonDown (int button) {
@@ -401,6 +407,7 @@ namespace UnityEngine {
 					c.Call ("Update");
 				}
 			}
+			Input.held = new HashSet<KeyCode> (Input.keys);
 		}
 
 		// Not destroyed nor turned off by an earlier call in this frame.
