@@ -65,8 +65,7 @@ public class FoodPlant : MonoBehaviour {
 	int CaculatedTime () {
 		currentDate = System.DateTime.Now;
 		// Round-trips timeStart through its binary form, keeping its DateTimeKind.
-		long temp = System.Convert.ToInt64 (timeStart.ToBinary ().ToString ());
-		System.DateTime oldDate = System.DateTime.FromBinary (temp);
+		System.DateTime oldDate = System.DateTime.FromBinary (timeStart.ToBinary ());
 		System.TimeSpan dfference = currentDate.Subtract (oldDate);
 		// Whole seconds elapsed; fractional seconds are dropped. Example: 1 day 2 min 3 s gives
 		// 86523.

@@ -103,8 +103,7 @@ public class FruitTrees : MonoBehaviour {
 	
 	int CaculatedTime () {
 		currentDate = System.DateTime.Now;
-		long temp = System.Convert.ToInt64 (timeStart.ToBinary ().ToString ());
-		System.DateTime oldDate = System.DateTime.FromBinary (temp);
+		System.DateTime oldDate = System.DateTime.FromBinary (timeStart.ToBinary ());
 		System.TimeSpan dfference = currentDate.Subtract (oldDate);
 		int time = dfference.Days*24*60*60 + dfference.Hours*3600 + dfference.Minutes*60 + dfference.Seconds;
 		return time;

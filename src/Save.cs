@@ -361,7 +361,7 @@ public class Save : Singleton<Save>
             {
                 if (child != null && child.gameObject.activeSelf)
                 {
-                    AddStringBuilder(child.name.ToString());
+                    AddStringBuilder(child.name);
                     food = child.transform.GetComponent<FoodPlant>();
                     if (food != null)
                     {
@@ -522,9 +522,9 @@ public class Save : Singleton<Save>
 
                 for (int j = 0; j < 5; j++)
                 {
-                    PlayerPrefs.SetString("Machines" + i + j + "processFodd", (machine.processFodd[j]));
-                    PlayerPrefs.SetInt("Machines" + i + j + "timeFood", (machine.timeFood[j]));
-                    PlayerPrefs.SetString("Machines" + i + j + "completeFood", (machine.completedFood[j]));
+                    PlayerPrefs.SetString("Machines" + i + j + "processFodd", machine.processFodd[j]);
+                    PlayerPrefs.SetInt("Machines" + i + j + "timeFood", machine.timeFood[j]);
+                    PlayerPrefs.SetString("Machines" + i + j + "completeFood", machine.completedFood[j]);
                     PlayerPrefs.Save();
                 }
                 PlayerPrefs.Save();

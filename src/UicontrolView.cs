@@ -43,7 +43,7 @@ public class UicontrolView : Singleton<UicontrolView> {
 		
 		if (Input.GetMouseButtonDown(0))
 		{
-			Vector2 position = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			Vector2 position = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// The hit result is discarded, so this raycast has no effect.
 			Physics2D.Raycast(position, Vector2.zero);
 		}
