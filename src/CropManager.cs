@@ -192,8 +192,7 @@ public class CropManager : Singleton<CropManager> {
 		panelUpgrade.SetActive (true);
 		labelBefor.text = "" + numberStoreFood;
 		// Preview only; capacity changes in CheckUpgrade.
-		int temp = numberStoreFood +25;
-		labelAfter.text = "" + temp;
+		labelAfter.text = "" + (numberStoreFood +25);
 	}
 	
 	void UpdateFoodStorage() {
